@@ -29,8 +29,8 @@ namespace Foundation
         {
             // IntPtr.Size is 8 only in a 64-bit process, so the driver assembly must match the
             // process bitness.
-            var version = IntPtr.Size == 8 ? @"bin\64bit\" : @"bin\32bit\";
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, version);
+            var bitnessFolder = IntPtr.Size == 8 ? @"bin\64bit\" : @"bin\32bit\";
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, bitnessFolder);
         }
 
         private static Assembly CbfsLoader(string cbfsPath, ResolveEventArgs args)
